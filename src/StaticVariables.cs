@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class StaticVariables {
+
+	public static bool isBrake = false;
+
+
+}

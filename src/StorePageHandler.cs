@@ -1,0 +1,100 @@
+using UnityEngine;
+
+public class StorePageHandler : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	private void OnEnable()
+	{
+		EntryAnimation();
+	}
+	// Update is called once per frame
+	void Update ()
+	{
+		if (!mb_EnableTouch)
+			return;
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Collider2D positionVector= Physics2D.OverlapPoint(touch);
+			if(!positionVector)
+				return;
+				if(positionVector.name== "UnlockAllBuy" ||positionVector.name=="UnlockLevelBuy"||positionVector.name=="NoAdsBuy" ||positionVector.name=="MoreGamesButton" || positionVector.name=="HomeButton")
+					if(positionVector.gameObject.GetComponent<ButtonTouchAnimation>())
+				{
+					positionVector.gameObject.GetComponent<ButtonTouchAnimation>().OnButtonAnimation();
+				}
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Collider2D positionVector= Physics2D.OverlapPoint(touch);
+			if(!positionVector)
+				return;
+			if(positionVector.name== "UnlockAllBuy") {
+				//################Sound+++++
+				SoundManager.Instance.OnButtonClickPlaySound ();
+
+			}
+			else if(positionVector.name== "UnlockLevelBuy") {
+				//################Sound+++++
+				SoundManager.Instance.OnButtonClickPlaySound ();
+
+			}
+			else if(positionVector.name== "NoAdsBuy") {
+				//################Sound+++++
+				SoundManager.Instance.OnButtonClickPlaySound ();
+
+			}
+			else if(positionVector.name=="MoreGamesButton") {
+				ClickEventHandler.Instance.clickEventForButtons(positionVector.name);
+			}
+									else if(positionVector.name=="HomeButton")
+			{
+				//################Sound+++++
+				SoundManager.Instance.OnButtonClickPlaySound ();
+
+				mb_EnableTouch=false;
+			MenuSceneManager.mInstance.EnablePage(eSELECTEDPAGE.Menu);
+			}
+		}
+	}
+	private void EntryAnimation()
+	{
+		mb_EnableTouch=false;
+		float temp_fDelay = 0.0f;
+		
+		int index=0;
+		foreach(GameObject temp_sG in AllElements)
+		{
+			if(!temp_sG)
+				continue;
+			if(index==0)
+			{
+				iTween.MoveFrom(temp_sG, iTween.Hash("y", temp_sG.transform.position.y + 2.0f, "time", 0.25f, "delay", temp_fDelay, "easetype", iTween.EaseType.easeOutBack));
+			}
+			else if (index == AllElements.Length - 1) {
+				iTween.ScaleFrom(temp_sG, iTween.Hash("y", 0, "x", 0f, "time", 0.25f, "delay", temp_fDelay, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "enableTouchOnAnimationComplete", "oncompletetarget", gameObject));
+				
+			} else {
+				iTween.ScaleFrom(temp_sG, iTween.Hash("y", 0f, "x", 0f, "time", 0.25f, "delay", temp_fDelay, "easetype", iTween.EaseType.easeOutBack));
+			}
+			index++;
+			temp_fDelay += 0.15f;
+		}
+	}
+	private void OnDisable()
+	{
+		mb_EnableTouch=false;
+	}
+	private bool mb_EnableTouch;
+	public void enableTouchOnAnimationComplete()
+	{
+		mb_EnableTouch=true;
+	}
+	
+	public GameObject [] AllElements;
+}
