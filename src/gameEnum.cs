@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class gameEnum
+{
+	public const string NoAds = "NoAds";
+}
