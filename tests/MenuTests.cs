@@ -28,6 +28,14 @@ public class MenuTests
 	bool TouchCamera { get { return scene.mg_Camera.GetComponent<CameraTouchMovementControlMenu> ().enabled; } }
 	int Count (string text) { return log.ToString ().Split (text).Length - 1; }
 
+	// The saved setting, the sound button's sprite and the volume all say on, or all say off.
+	static void AssertSound (bool on)
+	{
+		Assert.Equal (on ? 1 : 0, PlayerPrefs.GetInt (GlobalVariables.g_sSoundCheck));
+		Assert.Equal (on ? "SoundOn" : "SoundOff", Find ("SoundHandler").GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal (on ? 1f : 0f, AudioListener.volume);
+	}
+
 	static bool Pressed (string name)
 	{
 		Input.mousePosition = Find (name).transform.position;
@@ -119,9 +127,7 @@ public class MenuTests
 		Assert.Equal (0f, AudioListener.volume);
 		scene.Tap ("SettingsButton");
 		scene.Tap ("SoundHandler");
-		Assert.Equal (1, PlayerPrefs.GetInt (GlobalVariables.g_sSoundCheck));
-		Assert.Equal ("SoundOn", Find ("SoundHandler").GetComponent<SpriteRenderer> ().sprite.name);
-		Assert.Equal (1f, AudioListener.volume);
+		AssertSound (true);
 	}
 
 	[Fact]
@@ -222,12 +228,9 @@ public class MenuTests
 		Assert.Equal (1f, AudioListener.volume);
 		scene.Tap ("SettingsButton");
 		scene.Tap ("SoundHandler");
-		Assert.Equal (0, PlayerPrefs.GetInt (GlobalVariables.g_sSoundCheck));
-		Assert.Equal ("SoundOff", Find ("SoundHandler").GetComponent<SpriteRenderer> ().sprite.name);
-		Assert.Equal (0f, AudioListener.volume);
+		AssertSound (false);
 		scene.Tap ("SoundHandler");
-		Assert.Equal ("SoundOn", Find ("SoundHandler").GetComponent<SpriteRenderer> ().sprite.name);
-		Assert.Equal (1f, AudioListener.volume);
+		AssertSound (true);
 	}
 
 	[Fact]
