@@ -4,14 +4,14 @@ public class ParkingIndicatorAnimationScript : MonoBehaviour {
 	public float Speed=1.0f;
 	// Use this for initialization
 	void Start () {
-		AniamtionForParkingIndicator ();
+		AnimationForParkingIndicator ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	private void AniamtionForParkingIndicator()
+	private void AnimationForParkingIndicator()
 	{
 		iTween.MoveBy (gameObject, iTween.Hash ("z", 1f, "time", Speed, "looptype", iTween.LoopType.pingPong, "easetype",iTween.EaseType.linear));
 		}
