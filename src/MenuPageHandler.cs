@@ -22,43 +22,43 @@ public class MenuPageHandler : MonoBehaviour
 	
 		if (Input.GetMouseButtonDown(0)) {
 			Vector3 touch = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			Collider2D positionVector = Physics2D.OverlapPoint (touch);
+			Collider2D touchedCollider = Physics2D.OverlapPoint (touch);
 	
-			if (!positionVector)
+			if (!touchedCollider)
 				return;
-			if (positionVector.name == "PlayButton" || positionVector.name == "SettingsButton" || positionVector.name == "StoreButton" || positionVector.name == "MoreGamesButton") {
-				if (positionVector.gameObject.GetComponent<ButtonTouchAnimation> ()) {
-					positionVector.gameObject.GetComponent<ButtonTouchAnimation> ().OnButtonAnimation ();
+			if (touchedCollider.name == "PlayButton" || touchedCollider.name == "SettingsButton" || touchedCollider.name == "StoreButton" || touchedCollider.name == "MoreGamesButton") {
+				if (touchedCollider.gameObject.GetComponent<ButtonTouchAnimation> ()) {
+					touchedCollider.gameObject.GetComponent<ButtonTouchAnimation> ().OnButtonAnimation ();
 				}
 			}
 		}
 		if (Input.GetMouseButtonUp(0)) {
 			Vector3 touch = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
-			Collider2D positionVector = Physics2D.OverlapPoint (touch);
-			if (!positionVector)
+			Collider2D touchedCollider = Physics2D.OverlapPoint (touch);
+			if (!touchedCollider)
 				return;
-			if (positionVector.name == "PlayButton") {
+			if (touchedCollider.name == "PlayButton") {
 				mb_EnableTouch=false;
 				//###Sound=====
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 				GlobalVariables.g_sSelectedSceneName = "LevelSelectionScene";
 				Application.LoadLevel ("LoadingScene");
-			} else if (positionVector.name == "SettingsButton") {
+			} else if (touchedCollider.name == "SettingsButton") {
 				mb_EnableTouch=false;
 				//###Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 				MenuSceneManager.mInstance.EnablePage(eSELECTEDPAGE.Settings);
-			} else if (positionVector.name == "StoreButton") {
+			} else if (touchedCollider.name == "StoreButton") {
 				mb_EnableTouch=false;
 				//###Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 				MenuSceneManager.mInstance.EnablePage(eSELECTEDPAGE.Store);
-			} else if (positionVector.name == "MoreGamesButton") {		
-				ClickEventHandler.Instance.clickEventForButtons(positionVector.name);
+			} else if (touchedCollider.name == "MoreGamesButton") {		
+				ClickEventHandler.Instance.clickEventForButtons(touchedCollider.name);
 			}
 
 

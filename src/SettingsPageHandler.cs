@@ -19,32 +19,32 @@ public class SettingsPageHandler : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D positionVector= Physics2D.OverlapPoint(touch);
-			if(!positionVector)
+			Collider2D touchedCollider= Physics2D.OverlapPoint(touch);
+			if(!touchedCollider)
 				return;
-				if(positionVector.name=="HomeButton"|| positionVector.name=="MoreGamesButton" || positionVector.name=="SoundHandler")
-					if(positionVector.gameObject.GetComponent<ButtonTouchAnimation>())
+				if(touchedCollider.name=="HomeButton"|| touchedCollider.name=="MoreGamesButton" || touchedCollider.name=="SoundHandler")
+					if(touchedCollider.gameObject.GetComponent<ButtonTouchAnimation>())
 				{
-					positionVector.gameObject.GetComponent<ButtonTouchAnimation>().OnButtonAnimation();
+					touchedCollider.gameObject.GetComponent<ButtonTouchAnimation>().OnButtonAnimation();
 				}
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
 			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D positionVector= Physics2D.OverlapPoint(touch);
-			if(!positionVector)
+			Collider2D touchedCollider= Physics2D.OverlapPoint(touch);
+			if(!touchedCollider)
 				return;
-			if(positionVector.name=="HomeButton")
+			if(touchedCollider.name=="HomeButton")
 			{//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 				mb_EnableTouch=false;
 				MenuSceneManager.mInstance.EnablePage(eSELECTEDPAGE.Menu);
 			}
-			else if(positionVector.name=="MoreGamesButton" || positionVector.name=="PromoCodeButton") {
-				ClickEventHandler.Instance.clickEventForButtons(positionVector.name);
+			else if(touchedCollider.name=="MoreGamesButton" || touchedCollider.name=="PromoCodeButton") {
+				ClickEventHandler.Instance.clickEventForButtons(touchedCollider.name);
 			}
-			else if(positionVector.name=="SoundHandler")
+			else if(touchedCollider.name=="SoundHandler")
 			{
 				//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();

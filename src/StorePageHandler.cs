@@ -19,40 +19,40 @@ public class StorePageHandler : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D positionVector= Physics2D.OverlapPoint(touch);
-			if(!positionVector)
+			Collider2D touchedCollider= Physics2D.OverlapPoint(touch);
+			if(!touchedCollider)
 				return;
-				if(positionVector.name== "UnlockAllBuy" ||positionVector.name=="UnlockLevelBuy"||positionVector.name=="NoAdsBuy" ||positionVector.name=="MoreGamesButton" || positionVector.name=="HomeButton")
-					if(positionVector.gameObject.GetComponent<ButtonTouchAnimation>())
+				if(touchedCollider.name== "UnlockAllBuy" ||touchedCollider.name=="UnlockLevelBuy"||touchedCollider.name=="NoAdsBuy" ||touchedCollider.name=="MoreGamesButton" || touchedCollider.name=="HomeButton")
+					if(touchedCollider.gameObject.GetComponent<ButtonTouchAnimation>())
 				{
-					positionVector.gameObject.GetComponent<ButtonTouchAnimation>().OnButtonAnimation();
+					touchedCollider.gameObject.GetComponent<ButtonTouchAnimation>().OnButtonAnimation();
 				}
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
 			Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Collider2D positionVector= Physics2D.OverlapPoint(touch);
-			if(!positionVector)
+			Collider2D touchedCollider= Physics2D.OverlapPoint(touch);
+			if(!touchedCollider)
 				return;
-			if(positionVector.name== "UnlockAllBuy") {
+			if(touchedCollider.name== "UnlockAllBuy") {
 				//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 			}
-			else if(positionVector.name== "UnlockLevelBuy") {
+			else if(touchedCollider.name== "UnlockLevelBuy") {
 				//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 			}
-			else if(positionVector.name== "NoAdsBuy") {
+			else if(touchedCollider.name== "NoAdsBuy") {
 				//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();
 
 			}
-			else if(positionVector.name=="MoreGamesButton") {
-				ClickEventHandler.Instance.clickEventForButtons(positionVector.name);
+			else if(touchedCollider.name=="MoreGamesButton") {
+				ClickEventHandler.Instance.clickEventForButtons(touchedCollider.name);
 			}
-									else if(positionVector.name=="HomeButton")
+									else if(touchedCollider.name=="HomeButton")
 			{
 				//################Sound+++++
 				SoundManager.Instance.OnButtonClickPlaySound ();

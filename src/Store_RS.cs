@@ -46,25 +46,25 @@ public class Store_RS : MonoBehaviour {
 				Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 							
 					
-				Collider2D positionVector= Physics2D.OverlapPoint(touch);
+				Collider2D touchedCollider= Physics2D.OverlapPoint(touch);
 				
-				if(!positionVector)
+				if(!touchedCollider)
 				return;
-				if(positionVector.name== "UnlockAllBuy")
+				if(touchedCollider.name== "UnlockAllBuy")
 				{
 					//################Sound+++++
 					SoundManager.Instance.OnButtonClickPlaySound ();
 
 					GoogleIAB.purchaseProduct( "com.integer.policecardrivingtest.unlockallcarsandlevels", "payload that gets stored and returned" );
 				}
-				else if(positionVector.name== "UnlockLevelBuy") {
+				else if(touchedCollider.name== "UnlockLevelBuy") {
 							
 					//################Sound+++++
 					SoundManager.Instance.OnButtonClickPlaySound ();
 
 					GoogleIAB.purchaseProduct( "com.integer.policecardrivingtest.unlockalllevels", "payload that gets stored and returned" );
 				}
-				else if(positionVector.name== "NoAdsBuy") {
+				else if(touchedCollider.name== "NoAdsBuy") {
 					
 					print ("Noads Button");
 					
