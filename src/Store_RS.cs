@@ -36,12 +36,12 @@ public class Store_RS : MonoBehaviour {
 	{					
 		if(Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing)
 		{		
-			MovementControl(Input.mousePosition);
+			BuyButtonControl(Input.mousePosition);
 
 		}
 	}
 	
-	private void MovementControl(Vector2 position)
+	private void BuyButtonControl(Vector2 position)
 	{
 				Vector3 touch=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 							
